@@ -202,42 +202,42 @@ namespace Rockets__n__Rocks__n__Rocks__n__Rocks
             switch (_state)
             {
                 case GameState.Gameplay:
-                    spriteBatch.Draw(background, null, new Rectangle(0,0, 1800, 980));
+                    spriteBatch.Draw(background, new Rectangle(0,0, 1800, 980), Color.White);
                     foreach (Rectangle checkpoint in checkpoints)
-                        spriteBatch.Draw(checkpointText, null, checkpoint);
+                        spriteBatch.Draw(checkpointText, checkpoint, Color.White);
                     foreach (Rectangle up in windchannelsUp)
-                         spriteBatch.Draw(windchanneltextup, null, up);
+                         spriteBatch.Draw(windchanneltextup, up, Color.White);
 
                     foreach (Rectangle death in deathplanes)
-                        spriteBatch.Draw(deathplanetext, null, death);
+                        spriteBatch.Draw(deathplanetext, death, Color.White);
 
                     foreach (movingcomet comet in movingcomets)
-                        spriteBatch.Draw(comettext, null, comet.position);
+                        spriteBatch.Draw(comettext, comet.position, Color.White);
 
                     foreach (Rectangle comet in comets)
-                        spriteBatch.Draw(comettext, null, comet);
+                        spriteBatch.Draw(comettext, comet, Color.White);
 
                     foreach (Rectangle right in windchannelsRight)
-                        spriteBatch.Draw(windchanneltextright, null, right);
+                        spriteBatch.Draw(windchanneltextright, right, Color.White);
 
                     foreach (Rectangle save in outerwalls)
-                        spriteBatch.Draw(savetexture, null, save);
+                        spriteBatch.Draw(savetexture, save, Color.White);
                     foreach (Rectangle orbit in Orbits)
-                        spriteBatch.Draw(comettext, null, orbit);
+                        spriteBatch.Draw(comettext, orbit, Color.White);
 
-                    spriteBatch.Draw(goaltext, null, GOAL);
-                    spriteBatch.Draw(rocket, playerpos);
+                    spriteBatch.Draw(goaltext, GOAL, Color.White);
+                    spriteBatch.Draw(rocket, playerpos, Color.White);
 
 
 
 
                     break;
                 case GameState.TitleScreen:
-                    spriteBatch.Draw(titlescreen, null, new Rectangle(0,0, 1800, 980));
+                    spriteBatch.Draw(titlescreen, new Rectangle(0,0, 1800, 980), Color.White);
 
                     break;
                 case GameState.Credits:
-                    spriteBatch.Draw(credits, null, new Rectangle(0, 0, 1800, 980));
+                    spriteBatch.Draw(credits, new Rectangle(0, 0, 1800, 980), Color.White);
                     spriteBatch.DrawString(Arial, $"{deaths}", new Vector2(1005, 170), Color.Red);
                     
                     break;
