@@ -174,10 +174,14 @@ public class GameTests : IDisposable
         Assert.Same(Get<Song>("creditsong"), MediaPlayer.Queue.ActiveSong);
         int RedPixels(int deaths)
         {
+            // A render target of the level's size, as the window's back buffer may not have its size yet.
+            using var target = new RenderTarget2D(game.GraphicsDevice, 1800, 980);
             Set("deaths", deaths);
+            game.GraphicsDevice.SetRenderTarget(target);
             typeof(Game1).GetMethod("Draw", Private).Invoke(game, new object[] { new GameTime() });
+            game.GraphicsDevice.SetRenderTarget(null);
             var pixels = new Color[1800 * 980];
-            game.GraphicsDevice.GetBackBufferData(pixels);
+            target.GetData(pixels);
             return pixels.Count(c => c.R > 128 && c.G < 64 && c.B < 64);
         }
         int one = RedPixels(1);
